@@ -81,13 +81,13 @@ namespace PhoenixSimpleLauncher {
             var status = false;
             switch (game) {
                 case "Bfp4f":
-                    status = PingHost("203.0.113.10", 30000);
+                    status = PingHost(Settings.Default.Bfp4fserver, 30000);
                     break;
                 case "Heroes":
-                    status = PingHost("203.0.113.20", 18270);
+                    status = PingHost(Settings.Default.Heroesserver, 18270);
                     break;
                 case "Ttl":
-                    status = PingHost("203.0.113.30", 2525);
+                    status = PingHost(Settings.Default.Ttlserver, 2525);
                     break;
             }
 

@@ -101,7 +101,8 @@ namespace PhoenixSimpleLauncher
                 else
                 {
                     //Get Server Status
-                    GameHandler.getServerStatus(Game);
+                    if (!GameHandler.getServerStatus(Game))
+                        return;
                     GameVersion = wclient.DownloadString("https://cdn.game-updates.example/updater/versions/client/" + Game + ".txt");
                     FormCreater.updateFormForGame(Game, GameVersion);
                     DirectoryInfo di = Directory.CreateDirectory(Filesystems.clientpath + @"/" + Game);

@@ -77,7 +77,7 @@ namespace PhoenixSimpleLauncher {
         private static void GameProcess_Exited(object sender, EventArgs e) {
         }
 
-        public static void getServerStatus(string game) {
+        public static bool getServerStatus(string game) {
             var status = false;
             switch (game) {
                 case "Bfp4f":
@@ -98,9 +98,11 @@ namespace PhoenixSimpleLauncher {
                 var dialogResult = MessageBox.Show("Looks like our master server is currently unavailable for this game. You still want to launch?", "Error", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                 if (dialogResult == DialogResult.No) {
                     Application.Exit();
+                    return false;
                 } else {
                 }
             }
+            return true;
         }
 
         public static bool PingHost(string hostUri, int portNumber)

@@ -102,7 +102,7 @@ namespace WelteTix.Discord
                     State = "Playing on " + servername,
                     Party = new Party()
                     {
-                        ID = "",
+                        ID = servername,
                         Max = Convert.ToInt32(maxrounds),
                         Size = Convert.ToInt32(minrounds)
                     },

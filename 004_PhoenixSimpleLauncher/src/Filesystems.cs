@@ -12,11 +12,12 @@ namespace PhoenixSimpleLauncher {
         public static Dictionary<string, string> getClientFiles() {
             string gamepath = clientpath + @"/" + Form1.Game;
             Dictionary<string, string> files = new Dictionary<string, string>();
-            foreach (string file in Directory.GetFiles(gamepath, "*", SearchOption.AllDirectories)) {
-                using (MD5 md5 = MD5.Create())
-                using (FileStream stream = File.OpenRead(file)) {
-                    string hash = BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant();
-                    files.Add(file.Substring(gamepath.Length).Replace('\\', '/'), hash);
+            using (MD5 md5 = MD5.Create()) {
+                foreach (string file in Directory.GetFiles(gamepath, "*", SearchOption.AllDirectories)) {
+                    using (FileStream stream = File.OpenRead(file)) {
+                        string hash = BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant();
+                        files.Add(file.Substring(gamepath.Length).Replace('\\', '/'), hash);
+                    }
                 }
             }
             return files;

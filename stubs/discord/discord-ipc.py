@@ -12,7 +12,10 @@ PATH = os.path.join(os.environ.get("XDG_RUNTIME_DIR", "/tmp"), "discord-ipc-0")
 
 class Connection(socketserver.StreamRequestHandler):
     def frame(self):
-        header = self.rfile.read(8)
+        try:
+            header = self.rfile.read(8)
+        except ConnectionResetError:  # a client that closes with a reply unread resets the connection
+            return None, None
         if len(header) < 8:
             return None, None
         opcode, length = struct.unpack("<ii", header)

@@ -18,7 +18,18 @@ namespace WelteTix.Tests
             var standIn = Process.Start(new ProcessStartInfo("python3", $"\"{root}/stubs/discord/discord-ipc.py\"") { UseShellExecute = false, RedirectStandardOutput = true });
             standIn.OutputDataReceived += (sender, e) => { if (e.Data != null) lines.Add(e.Data); };
             standIn.BeginOutputReadLine();
-            string Next() => lines.TryTake(out var line, 20000) ? line : "nothing";
+            // The launcher's connection, which SwitchGame closes, may or may not have reached the
+            // stand-in by then; its close line is skipped.
+            string Next()
+            {
+                string line;
+                do
+                {
+                    if (!lines.TryTake(out line, 20000))
+                        return "nothing";
+                } while (line.StartsWith("YOUR_DISCORD_APP_ID_LAUNCHER ") || line == "? closed");
+                return line;
+            }
             try
             {
                 Assert.StartsWith("listening on", Next());
@@ -32,8 +43,11 @@ namespace WelteTix.Tests
                 Assert.Contains("\"state\": \"Updating 50% complete\"", Next());
 
                 client.SwitchGame(GameType.BF1942);
-                Assert.Equal("YOUR_DISCORD_APP_ID_POF closed", Next());
-                Assert.Contains("\"large_image\": \"img1_hero_bullseye\"", Next());
+                // The old connection closes on the library's own thread, before or after the new
+                // client's first presence arrives.
+                var switched = new[] { Next(), Next() };
+                Assert.Contains("YOUR_DISCORD_APP_ID_POF closed", switched);
+                Assert.Contains(switched, line => line.Contains("\"large_image\": \"img1_hero_bullseye\""));
                 client.UpdateGameStatus("Hero", "Royal", "Gunner", "10", "Server 1", "3", "8", "map");
                 var status = Next();
                 Assert.Contains("\"large_image\": \"map\"", status);

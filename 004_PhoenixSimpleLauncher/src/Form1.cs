@@ -26,7 +26,7 @@ namespace PhoenixSimpleLauncher
         {
             InitializeComponent();
             mainform = this; 
-            Filesystems.clientpath = Application.StartupPath + @"PhoenixGames";
+            Filesystems.clientpath = Path.Combine(Application.StartupPath, "PhoenixGames");
             DirectoryInfo di = Directory.CreateDirectory(Filesystems.clientpath);
         }
 

@@ -10,7 +10,7 @@
 #
 # Given the launcher's folder, it also does what the game's installer and a local run would: it
 # installs the stand-in game, executable, into the folder's game folders (the launcher's clientpath
-# is the folder's path with "PhoenixGames" appended) and points the master-server settings in its
+# is the folder's PhoenixGames subfolder) and points the master-server settings in its
 # PhoenixSimpleLauncher.exe.config at 127.0.0.1.
 set -euo pipefail
 here=$(cd "$(dirname "$0")/.." && pwd)
@@ -83,7 +83,7 @@ fi
 if [ $# -ge 1 ]; then
     launcher=${1%/}
     for entry in Bfp4f:BFP4f.exe Heroes:BFHeroes.exe Ttl:TTL.exe; do
-        install -D -m 755 "$state/game" "${launcher}PhoenixGames/${entry%%:*}/${entry#*:}"
+        install -D -m 755 "$state/game" "$launcher/PhoenixGames/${entry%%:*}/${entry#*:}"
     done
     sed -i 's|<value>203\.0\.113\.[0-9]*</value>|<value>127.0.0.1</value>|' "$launcher/PhoenixSimpleLauncher.exe.config"
 fi

@@ -57,7 +57,7 @@ namespace WelteTix.Tests
         [Fact]
         public void Bfp4fDownloadsTheChangedFileThenStartsTheGameWithItsAddresses()
         {
-            var data = Path.Combine(folder + "PhoenixGames", "Bfp4f", "Data", "version.txt");
+            var data = Path.Combine(folder, "PhoenixGames", "Bfp4f", "Data", "version.txt");
             Directory.CreateDirectory(Path.GetDirectoryName(data));
             File.WriteAllText(data, "stale");
             var launcher = StartLauncher("phoenixgame://startGame/Bfp4f&tok&sol");
@@ -68,9 +68,9 @@ namespace WelteTix.Tests
 
             Assert.True(launcher.WaitForExit(30000));
             Assert.Equal(new[] { "+sessionId", "toktok", "+soldierName", "sol" }, GameArguments("Bfp4f"));
-            Assert.Equal(Path.Combine(folder + "PhoenixGames", "Bfp4f"), File.ReadAllLines(Path.Combine(folder + "PhoenixGames", "Bfp4f", "stub-game.txt"))[0]);
+            Assert.Equal(Path.Combine(folder, "PhoenixGames", "Bfp4f"), File.ReadAllLines(Path.Combine(folder, "PhoenixGames", "Bfp4f", "stub-game.txt"))[0]);
             Assert.Equal("Bfp4f 1.0.1542", File.ReadAllText(data));
-            var exe = File.ReadAllBytes(Path.Combine(folder + "PhoenixGames", "Bfp4f", "BFP4f.exe"));
+            var exe = File.ReadAllBytes(Path.Combine(folder, "PhoenixGames", "Bfp4f", "BFP4f.exe"));
             Assert.Equal("shooter-revival.example\0\0", Encoding.ASCII.GetString(exe, 11950104, 25));
             foreach (var offset in new[] { 12422812, 12422836, 12422864, 12422892 })
                 Assert.Equal("203.0.113.10\0\0\0\0\0\0\0\0", Encoding.ASCII.GetString(exe, offset, 20));
@@ -108,7 +108,7 @@ namespace WelteTix.Tests
                 Press(WaitForWindow(link.Value), "Return");
                 Assert.True(launcher.WaitForExit(30000));
             }
-            Assert.Empty(Directory.GetFiles(folder + "PhoenixGames", "stub-game.txt", SearchOption.AllDirectories));
+            Assert.Empty(Directory.GetFiles(Path.Combine(folder, "PhoenixGames"), "stub-game.txt", SearchOption.AllDirectories));
         }
 
         [Fact]
@@ -135,7 +135,7 @@ namespace WelteTix.Tests
             Press(WaitForWindow("Error"), "Tab space");
 
             Assert.True(launcher.WaitForExit(30000));
-            Assert.False(File.Exists(Path.Combine(folder + "PhoenixGames", "Heroes", "stub-game.txt")));
+            Assert.False(File.Exists(Path.Combine(folder, "PhoenixGames", "Heroes", "stub-game.txt")));
         }
 
         [Fact]
@@ -168,7 +168,7 @@ namespace WelteTix.Tests
 
         string[] GameArguments(string game)
         {
-            var file = Path.Combine(folder + "PhoenixGames", game, "stub-game.txt");
+            var file = Path.Combine(folder, "PhoenixGames", game, "stub-game.txt");
             for (int i = 0; i < 240 && !File.Exists(file); i++)
                 Thread.Sleep(250);
             Thread.Sleep(250);

@@ -36,7 +36,7 @@ namespace WelteTix.Tests
         [Fact]
         public void GetClientFilesKeysNestedFilesAsTheCdnListDoes()
         {
-            Filesystems.clientpath = ScratchFolder() + "PhoenixGames";
+            Filesystems.clientpath = Path.Combine(ScratchFolder(), "PhoenixGames");
             Form1.Game = "Heroes";
             Directory.CreateDirectory(Filesystems.clientpath + "/Heroes/Data/Maps");
             File.WriteAllText(Filesystems.clientpath + "/Heroes/BFHeroes.exe", "game");

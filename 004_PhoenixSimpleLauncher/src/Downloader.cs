@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Windows.Forms;
 
 namespace PhoenixSimpleLauncher {
     internal class Downloader {
@@ -26,6 +27,11 @@ namespace PhoenixSimpleLauncher {
             client.DownloadProgressChanged += (sender, e) => Form1.mainform.metroProgressBar1.Value = e.ProgressPercentage;
             client.DownloadFileCompleted += (sender, e) => {
                 client.Dispose();
+                if (e.Error != null) {
+                    MessageBox.Show(e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Application.Exit();
+                    return;
+                }
                 downloader();
             };
             client.DownloadFileAsync(new Uri(downloadcdn + download.Value), download.Key);

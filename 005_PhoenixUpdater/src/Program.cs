@@ -69,6 +69,11 @@ namespace PhoenixUpdater
 
                     void Completed(object sender, AsyncCompletedEventArgs e)
                     {
+                        if (e.Error != null)
+                        {
+                            Console.WriteLine("Download failed: " + e.Error.Message);
+                            return;
+                        }
                         if (downloadCount <= needToDownload)
                         {
                             DownloadAsync();

@@ -55,6 +55,33 @@ namespace WelteTix.Tests
         }
 
         [Fact]
+        public void AFailedUpdaterDownloadDoesNotStartTheLauncherAgain()
+        {
+            File.Delete(Path.Combine(folder, "version.txt"));
+            File.Delete("/tmp/phoenix-cdn/www/updater/launcher/Release/version.txt");
+            var launcher = StartLauncher("phoenixgame://startGame/Bfp4f&tok&sol");
+
+            Press(WaitForWindow(@"1\.0\.0"), "Return");
+            Assert.True(launcher.WaitForExit(30000));
+            Thread.Sleep(15000);
+
+            Assert.Empty(Run("xdotool", "search --onlyvisible --name \"^1\\.0\\.0$\""));
+        }
+
+        [Fact]
+        public void AFailedGameFileDownloadDoesNotStartTheGame()
+        {
+            File.Delete("/tmp/phoenix-cdn/www/updater/versions/client/TorviVik/1.2.0/Data/version.txt");
+            var launcher = StartLauncher("phoenixgame://startGame/Heroes&tok&sol");
+
+            Press(WaitForWindow(@"Version: 1\.2\.0"), "Return");
+            Press(WaitForWindow("Error"), "Return");
+
+            Assert.True(launcher.WaitForExit(30000));
+            Assert.False(File.Exists(Path.Combine(folder, "PhoenixGames", "Heroes", "stub-game.txt")));
+        }
+
+        [Fact]
         public void Bfp4fDownloadsTheChangedFileThenStartsTheGameWithItsAddresses()
         {
             var data = Path.Combine(folder, "PhoenixGames", "Bfp4f", "Data", "version.txt");

@@ -86,6 +86,12 @@ namespace PhoenixSimpleLauncher
                     return;
                 }
                 string[] argslist = args[1].Replace("phoenixgame://startGame/", "").Split('&');
+                if (argslist.Length < 3)
+                {
+                    MessageBox.Show("Oh ou, Something went wrong!");
+                    Application.Exit();
+                    return;
+                }
                 Game = argslist[0];
                 userToken = argslist[1];
                 soldiername = argslist[2];

@@ -109,7 +109,7 @@ namespace PhoenixSimpleLauncher {
         {
             try
             {
-                var client = new TcpClient();
+                using var client = new TcpClient();
                 if (!client.ConnectAsync(hostUri, portNumber).Wait(1500))
                 {
                     return false;

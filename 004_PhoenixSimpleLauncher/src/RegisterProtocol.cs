@@ -14,8 +14,8 @@ namespace PhoenixSimpleLauncher {
                 registryKey = Registry.ClassesRoot.CreateSubKey("phoenixgame");
                 registryKey.SetValue(string.Empty, "URL: phoenixgame://startGame");
                 registryKey.SetValue("URL Protocol", string.Empty);
-                registryKey = registryKey.CreateSubKey("shell\\open\\command");
-                registryKey.SetValue(string.Empty, path + " %1");
+                using (RegistryKey command = registryKey.CreateSubKey("shell\\open\\command"))
+                    command.SetValue(string.Empty, path + " %1");
             }
             registryKey.Close();
         }

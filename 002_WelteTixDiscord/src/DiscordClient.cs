@@ -123,7 +123,7 @@ namespace WelteTix.Discord
             // the last presence stays visible.
             if (CurrentGame == GameType.BF1942)
             {
-                RichPresence akina = new RichPresence()
+                RichPresence presence = new RichPresence()
                 {
                     Details = details,
                     State = state,
@@ -132,11 +132,11 @@ namespace WelteTix.Discord
                         LargeImageKey = "img1_hero_bullseye"
                     }
                 };
-                _rpcClient.SetPresence(akina);
+                _rpcClient.SetPresence(presence);
             }
             else if (CurrentGame == GameType.PoF)
             {
-                RichPresence pof = new RichPresence()
+                RichPresence presence = new RichPresence()
                 {
                     Details = details,
                     State = state,
@@ -145,11 +145,11 @@ namespace WelteTix.Discord
                         LargeImageKey = "p4f-big"
                     }
                 };
-                _rpcClient.SetPresence(pof);
+                _rpcClient.SetPresence(presence);
             }
             else if (CurrentGame == GameType.RI)
             {
-                RichPresence bf2 = new RichPresence()
+                RichPresence presence = new RichPresence()
                 {
                     Details = details,
                     State = state,
@@ -158,11 +158,11 @@ namespace WelteTix.Discord
                         LargeImageKey = "bf2-asset"
                     }
                 };
-                _rpcClient.SetPresence(bf2);
+                _rpcClient.SetPresence(presence);
             }
             else if (CurrentGame == GameType.BFHS)
             {
-                RichPresence bf4 = new RichPresence()
+                RichPresence presence = new RichPresence()
                 {
                     Details = details,
                     State = state,
@@ -171,7 +171,7 @@ namespace WelteTix.Discord
                         LargeImageKey = "grp-logo"
                     }
                 };
-                _rpcClient.SetPresence(bf4);
+                _rpcClient.SetPresence(presence);
             }
         }
 

@@ -60,7 +60,7 @@ namespace WelteTix.Data
             {
                 byte b = bt[i];
                 int n, n1, n2;
-                n = (int)b;
+                n = b;
                 n1 = n & 15;
                 n2 = (n >> 4) & 15;
                 if (n2 > 9)

@@ -250,14 +250,14 @@ namespace WelteTix.Data
             return v;
         }
         #region Backend
-        private static string ReadValue(string pstrValueToRead)
+        private static string ReadValue(string pstrValueName)
         {
             try
             {
                 XPathDocument objXPathDoc = new XPathDocument(SettingsPath);
                 XPathNavigator objXPathNav = objXPathDoc.CreateNavigator();
-                XPathExpression pstrXPathExpressString = objXPathNav.Compile("/settings/" + pstrValueToRead);
-                XPathNodeIterator objXPathNodeIterator = objXPathNav.Select(pstrXPathExpressString);
+                XPathExpression objXPathExpression = objXPathNav.Compile("/settings/" + pstrValueName);
+                XPathNodeIterator objXPathNodeIterator = objXPathNav.Select(objXPathExpression);
                 while (objXPathNodeIterator.MoveNext())
                 {
                     return objXPathNodeIterator.Current.Value;
@@ -270,11 +270,11 @@ namespace WelteTix.Data
             }
         }
 
-        private static string ReadValueSafe(string pstrValueToRead, string defaultValue = "")
+        private static string ReadValueSafe(string pstrValueName, string defaultValue = "")
         {
-            var utmp = ReadValue(pstrValueToRead);
-            if (!string.IsNullOrEmpty(utmp))
-                return utmp;
+            var value = ReadValue(pstrValueName);
+            if (!string.IsNullOrEmpty(value))
+                return value;
               
             if (!string.IsNullOrEmpty(defaultValue))
                 return defaultValue;
@@ -282,7 +282,7 @@ namespace WelteTix.Data
             return null;
         }
 
-        private static void WriteValue(string pstrValueToRead, string pstrValueToWrite)
+        private static void WriteValue(string pstrValueName, string pstrValueToWrite)
         {
             try
             {
@@ -304,11 +304,11 @@ namespace WelteTix.Data
                     objXmlDocument.AppendChild(objXmlDocument.CreateElement("settings"));
                 }
                 XmlElement root = objXmlDocument.DocumentElement;
-                XmlNode value = root.SelectSingleNode("/settings/" + pstrValueToRead);
+                XmlNode value = root.SelectSingleNode("/settings/" + pstrValueName);
                 if (value == null)
                 {
                     value = objXmlDocument.SelectSingleNode("settings");
-                    XmlElement data = objXmlDocument.CreateElement(pstrValueToRead);
+                    XmlElement data = objXmlDocument.CreateElement(pstrValueName);
                     data.InnerText = pstrValueToWrite;
                     value.AppendChild(data);
                     objXmlDocument.Save(SettingsPath);
@@ -323,6 +323,6 @@ namespace WelteTix.Data
             {
             }
         }
+        #endregion
     }
-    #endregion
 }

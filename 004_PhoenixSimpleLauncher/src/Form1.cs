@@ -3,11 +3,11 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Windows.Forms;using System.Net;
+using System.Windows.Forms;
+using System.Net;
 using System.Linq;
 using MetroFramework.Forms;
 using MetroFramework.Controls;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 namespace PhoenixSimpleLauncher
 {
@@ -27,7 +27,7 @@ namespace PhoenixSimpleLauncher
             InitializeComponent();
             mainform = this; 
             Filesystems.clientpath = Path.Combine(Application.StartupPath, "PhoenixGames");
-            DirectoryInfo di = Directory.CreateDirectory(Filesystems.clientpath);
+            Directory.CreateDirectory(Filesystems.clientpath);
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -111,7 +111,7 @@ namespace PhoenixSimpleLauncher
                         return;
                     GameVersion = wclient.DownloadString("https://cdn.game-updates.example/updater/versions/client/" + Game + ".txt");
                     FormCreater.updateFormForGame(Game, GameVersion);
-                    DirectoryInfo di = Directory.CreateDirectory(Filesystems.clientpath + @"/" + Game);
+                    Directory.CreateDirectory(Filesystems.clientpath + @"/" + Game);
                     metroLabel2.Text = "Fetch file list from server";
                     var json = JArray.Parse(wclient.DownloadString("https://cdn.game-updates.example/updater/client-files-" + Game + ".json"));
                     Dictionary<string, string> clientFiles = Filesystems.getClientFiles();

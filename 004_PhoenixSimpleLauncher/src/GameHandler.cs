@@ -1,9 +1,7 @@
-using Microsoft.VisualBasic;
 using Newtonsoft.Json.Linq;
 using WelteTix.Helpers;
 using PhoenixSimpleLauncher.Properties;
 using System;
-using System.CodeDom;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -42,9 +40,9 @@ namespace PhoenixSimpleLauncher {
             if (Game == "Bfp4f") {
                 args = args.Replace("#SESSION#", Form1.userToken + Form1.userToken);
                 args = args.Replace("#PLAYER#", Form1.soldiername);
-                var startInfo = new ProcessStartInfo(Path.Combine(Filesystems.clientpath + @"/" + Game, "", gameexe)) {
+                var startInfo = new ProcessStartInfo(Path.Combine(Filesystems.clientpath + @"/" + Game, gameexe)) {
                     Arguments = args,
-                    WorkingDirectory = Path.Combine(Filesystems.clientpath + @"/" + Game, "")
+                    WorkingDirectory = Filesystems.clientpath + @"/" + Game
                 };
                 FileHelper.WriteUrl(startInfo.FileName, "shooter-revival.example", 11950104, 25);
                 FileHelper.WriteUrl(startInfo.FileName, "203.0.113.10", 12422812, 20);
@@ -59,9 +57,9 @@ namespace PhoenixSimpleLauncher {
                 }
             } else if (Game == "Heroes") {
                 args = args.Replace("#SESSION#", Form1.userToken + Form1.userToken);
-                var startInfo = new ProcessStartInfo(Path.Combine(Filesystems.clientpath + @"/" + Game, "", gameexe)) {
+                var startInfo = new ProcessStartInfo(Path.Combine(Filesystems.clientpath + @"/" + Game, gameexe)) {
                     Arguments = args,
-                    WorkingDirectory = Path.Combine(Filesystems.clientpath + @"/" + Game, "")
+                    WorkingDirectory = Filesystems.clientpath + @"/" + Game
                 };
                 Process.Start(startInfo);
                 Application.Exit();
@@ -116,7 +114,7 @@ namespace PhoenixSimpleLauncher {
                 }
                 return true;
             }
-            catch (SocketException ex)
+            catch (SocketException)
             {
                 return false;
             }

@@ -36,8 +36,8 @@ namespace PhoenixUpdater
                 foreach (Process d in Process.GetProcessesByName("PhoenixSimpleLauncher")) d.Kill();
             }
             {
-                var sd = JObject.Parse(wc.DownloadString("https://cdn.launcher-updates.example/updater/launcher/version.json"));
-                foreach (var f in sd["files"])
+                var versionInfo = JObject.Parse(wc.DownloadString("https://cdn.launcher-updates.example/updater/launcher/version.json"));
+                foreach (var f in versionInfo["files"])
                 {
                     string filex = (string)f;
                     if (!IsInsideWorkingFolder(filex))
@@ -58,8 +58,8 @@ namespace PhoenixUpdater
                     wc.DownloadProgressChanged += wc_DownloadProgressChanged;
                     wc.DownloadFileCompleted += Completed;
                     wc.DownloadFileAsync(
-                        new Uri("https://cdn.launcher-updates.example/updater/launcher/Release/" + files[0].ToString()),
-                        Environment.CurrentDirectory + "\\" + files[0].ToString());
+                        new Uri("https://cdn.launcher-updates.example/updater/launcher/Release/" + files[0]),
+                        Environment.CurrentDirectory + "\\" + files[0]);
 
                     void wc_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
                     {
@@ -78,9 +78,9 @@ namespace PhoenixUpdater
                         {
                             DownloadAsync();
 
-                            Console.WriteLine(files[0].ToString());
+                            Console.WriteLine(files[0]);
                             downloadCount++;
-                            files.Remove(files[0].ToString());
+                            files.Remove(files[0]);
                         }
 
                         else
